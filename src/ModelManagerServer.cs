@@ -3,12 +3,8 @@ namespace Torretra.MWS.Server.RelationalModel
     using System;
     using System.IO;
     using Torretra.Core.Exceptions;
-    using Torretra.Core.Collections;
-    using Torretra.Core.ExtendedType;
     using Torretra.Core.Information;
     using Torretra.MWS.Common.RelationalModel;
-    using Torretra.Core.Interfaces.DataBase;
-    using Torretra.Core.DataBase;
     using Microsoft.ApplicationBlocks.ExceptionManagement;
 
     /// <summary>
