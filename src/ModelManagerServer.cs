@@ -10,7 +10,7 @@ namespace Torretra.MWS.Server.RelationalModel
     /// <summary>
     /// Holds one model per instance, read from and saved back to the file given to Initialize.
     /// </summary>
-    public class ModelManagerServer : global::Torretra.MWS.Common.RelationalModel.ModelManager
+    public class ModelManagerServer : ModelManager
     {
         //File and path name of the XML
         protected string fn = "";
