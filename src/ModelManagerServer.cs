@@ -51,16 +51,16 @@ namespace Torretra.MWS.Server.RelationalModel
                     //read the xml file into the relational model
                     rm.ReadXml(fn);
                 }
-                catch (Exception value)
+                catch (Exception ex)
                 {
                     //report the error
-                    ExceptionManager.Publish(value);
+                    ExceptionManager.Publish(ex);
 
                     //Log it.
-                    CurrentLog.LogException(this, value, false);
+                    CurrentLog.LogException(this, ex, false);
 
                     //throw the error
-                    throw value;
+                    throw ex;
                 }
             }
 
