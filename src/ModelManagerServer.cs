@@ -95,7 +95,7 @@ namespace Torretra.MWS.Server.RelationalModel
                     // published, so the save below still runs without a backup.
                     f.CopyTo(file, true);
                 }
-                catch (System.Exception ex)
+                catch (Exception ex)
                 {
                     ExceptionManager.Publish(ex);
                 }
